@@ -1,0 +1,26 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+[Serializable]
+public class present : MonoBehaviour
+{
+	public GameObject prefab;
+
+	/// <summary>
+	/// Starts a new coroutine every physics step; the first to finish destroys the object, ending
+	/// the rest.
+	/// </summary>
+	public virtual void FixedUpdate()
+	{
+		((MonoBehaviour)this).StartCoroutine(RespPresent());
+	}
+
+	public virtual IEnumerator RespPresent()
+	{
+		// After 15 seconds the gift is replaced by prefab at the same position.
+		yield return (object)new WaitForSeconds(15f);
+		UnityEngine.Object.Instantiate(prefab, ((Component)this).transform.position, Quaternion.identity);
+		UnityEngine.Object.Destroy(((Component)this).gameObject);
+	}
+}
