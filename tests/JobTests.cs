@@ -28,6 +28,14 @@ public class JobTests
 		}
 	}
 
+	static void GoneAfter(GameObject obj, float seconds)
+	{
+		Steps(seconds - 0.02f);
+		Assert.Contains(obj, Objects());
+		Steps(0.02f);
+		Assert.DoesNotContain(obj, Objects());
+	}
+
 	static generatorLvl Level(int seed)
 	{
 		UnityEngine.Random.InitState(seed);
@@ -114,10 +122,7 @@ public class JobTests
 		Assert.Equal(1f, shot.transform.localScale.x);
 		shot.SendMessage("OnTriggerEnter2D", enemy.GetComponent<Collider2D>());
 		Assert.Equal(new[] { "flash", "hit", "shot" }, Named(shot.transform.position.x, shot.transform.position.y).Order());
-		Steps(0.28f);
-		Assert.Contains(shot, Objects());
-		Steps(0.02f);
-		Assert.DoesNotContain(shot, Objects());
+		GoneAfter(shot, 0.3f);
 	}
 
 	[Fact]
@@ -130,10 +135,7 @@ public class JobTests
 		Assert.Equal(-1f, shot.transform.localScale.x);
 		shot.SendMessage("OnTriggerEnter2D", hero.GetComponent<Collider2D>());
 		Assert.Equal(3, Objects().Length);
-		Steps(4.48f);
-		Assert.Contains(shot, Objects());
-		Steps(0.02f);
-		Assert.DoesNotContain(shot, Objects());
+		GoneAfter(shot, 4.5f);
 	}
 
 	[Fact]
@@ -148,6 +150,7 @@ public class JobTests
 		var at = shot.transform.position;
 		shot.SendMessage("OnTriggerEnter2D", player.GetComponent<Collider2D>());
 		Assert.Equal(2, control.heroLive);
+		Assert.DoesNotContain(shot, Objects());
 		Assert.Equal(new[] { "flash", "hit" }, Named(at.x, at.y).Order());
 	}
 
@@ -162,10 +165,7 @@ public class JobTests
 		shot.SendMessage("OnTriggerEnter2D", player.GetComponent<Collider2D>());
 		Assert.Equal(0, control.heroLive);
 		Assert.Equal(2, Objects().Length);
-		Steps(2.78f);
-		Assert.Contains(shot, Objects());
-		Steps(0.02f);
-		Assert.DoesNotContain(shot, Objects());
+		GoneAfter(shot, 2.8f);
 	}
 
 	static float[] Hops(string tag)
