@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -216,5 +217,12 @@ public class JobTests
 		Assert.Equal(new[] { "toy" }, Named(2f, 3f));
 		Steps(1f);
 		Assert.Equal(new[] { "toy" }, Named(2f, 3f));
+		// In a long frame Unity resumes every coroutine whose wait is over before it carries out the Destroy.
+		Spawn(box, 4f, 3f);
+		var again = Object.FindObjectsOfType(gift).Single();
+		var routines = new[] { 1, 2 }.Select(_ => (IEnumerator)gift.GetMethod("RespPresent").Invoke(again, null)).ToList();
+		routines.ForEach(r => r.MoveNext());
+		routines.ForEach(r => r.MoveNext());
+		Assert.Equal(new[] { "toy" }, Named(4f, 3f));
 	}
 }
