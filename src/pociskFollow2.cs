@@ -26,7 +26,7 @@ public class pociskFollow2 : MonoBehaviour
 	public virtual void Start()
 	{
 		// Lifetime cap: the projectile is removed after 5 seconds whether or not it hits anything.
-		UnityEngine.Object.Destroy(((Component)this).gameObject, (float)5);
+		UnityEngine.Object.Destroy(gameObject, 5f);
 		if (targetHero != null)
 		{
 			target = targetHero.transform;
@@ -40,23 +40,23 @@ public class pociskFollow2 : MonoBehaviour
 			float obj2;
 			// Face right when the target is strictly to the right; equal x leaves the scale
 			// unchanged.
-			if (!(((Component)target).transform.position.x <= ((Component)this).transform.position.x))
+			if (!(target.position.x <= transform.position.x))
 			{
 				obj = 1;
-				val = ((Component)this).transform.localScale;
+				val = transform.localScale;
 				num = (val.x = (float)obj);
 				Vector3 val2 = val;
-				((Component)this).transform.localScale = val2;
+				transform.localScale = val2;
 			}
 			// Face left when strictly to the left; only the x scale sign flips, so sprite width
 			// must be 1.
-			if (!(((Component)target).transform.position.x >= ((Component)this).transform.position.x))
+			if (!(target.position.x >= transform.position.x))
 			{
 				obj2 = -1f;
-				val3 = ((Component)this).transform.localScale;
+				val3 = transform.localScale;
 				num = (val3.x = obj2);
 				Vector3 val4 = val3;
-				((Component)this).transform.localScale = val4;
+				transform.localScale = val4;
 			}
 		}
 	}
@@ -75,39 +75,39 @@ public class pociskFollow2 : MonoBehaviour
 			float num;
 			Vector3 val3;
 			float obj2;
-			if (!(((Component)target).transform.position.x <= ((Component)this).transform.position.x))
+			if (!(target.position.x <= transform.position.x))
 			{
 				obj = 1;
-				val = ((Component)this).transform.localScale;
+				val = transform.localScale;
 				num = (val.x = (float)obj);
 				Vector3 val2 = val;
-				((Component)this).transform.localScale = val2;
+				transform.localScale = val2;
 			}
-			if (!(((Component)target).transform.position.x >= ((Component)this).transform.position.x))
+			if (!(target.position.x >= transform.position.x))
 			{
 				obj2 = -1f;
-				val3 = ((Component)this).transform.localScale;
+				val3 = transform.localScale;
 				num = (val3.x = obj2);
 				Vector3 val4 = val3;
-				((Component)this).transform.localScale = val4;
+				transform.localScale = val4;
 			}
 		}
 		if (!(target == null))
 		{
 			Vector3 position = target.position;
-			position.z = ((Component)this).transform.position.z;
-			((Component)this).transform.position = Vector3.Lerp(((Component)this).transform.position, position, Time.deltaTime * cameraSpring);
+			position.z = transform.position.z;
+			transform.position = Vector3.Lerp(transform.position, position, Time.deltaTime * cameraSpring);
 		}
 	}
 
 	public virtual void OnTriggerEnter2D(Collider2D hit)
 	{
-		if (((Component)hit).gameObject.tag == "Enemy")
+		if (hit.gameObject.tag == "Enemy")
 		{
-			UnityEngine.Object.Instantiate(prefab1, ((Component)this).transform.position, Quaternion.identity);
-			UnityEngine.Object.Instantiate(prefab, ((Component)this).transform.position, Quaternion.identity);
+			UnityEngine.Object.Instantiate(prefab1, transform.position, Quaternion.identity);
+			UnityEngine.Object.Instantiate(prefab, transform.position, Quaternion.identity);
 			// The 0.3 second delay lets the projectile linger briefly after the hit effects spawn.
-			UnityEngine.Object.Destroy(((Component)this).gameObject, 0.3f);
+			UnityEngine.Object.Destroy(gameObject, 0.3f);
 		}
 	}
 }

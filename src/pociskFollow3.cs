@@ -24,7 +24,7 @@ public class pociskFollow3 : MonoBehaviour
 
 	public virtual void Start()
 	{
-		UnityEngine.Object.Destroy(((Component)this).gameObject, (float)3);
+		UnityEngine.Object.Destroy(gameObject, 3f);
 		// Direction is fixed here from the Player's position at spawn; FixedUpdate never re-aims.
 		targetHero = GameObject.FindWithTag("Player");
 		if (targetHero != null)
@@ -38,21 +38,21 @@ public class pociskFollow3 : MonoBehaviour
 			float num;
 			Vector3 val3;
 			float obj2;
-			if (!(((Component)target).transform.position.x <= ((Component)this).transform.position.x))
+			if (!(target.position.x <= transform.position.x))
 			{
 				obj = 1;
-				val = ((Component)this).transform.localScale;
+				val = transform.localScale;
 				num = (val.x = (float)obj);
 				Vector3 val2 = val;
-				((Component)this).transform.localScale = val2;
+				transform.localScale = val2;
 			}
-			if (!(((Component)target).transform.position.x >= ((Component)this).transform.position.x))
+			if (!(target.position.x >= transform.position.x))
 			{
 				obj2 = -1f;
-				val3 = ((Component)this).transform.localScale;
+				val3 = transform.localScale;
 				num = (val3.x = obj2);
 				Vector3 val4 = val3;
-				((Component)this).transform.localScale = val4;
+				transform.localScale = val4;
 			}
 		}
 	}
@@ -62,25 +62,25 @@ public class pociskFollow3 : MonoBehaviour
 		if (!(target == null))
 		{
 			Vector3 val = target.position;
-			val.z = ((Component)this).transform.position.z;
-			val.y = ((Component)this).transform.position.y;
-			val.x = ((Component)this).transform.position.x;
+			val.z = transform.position.z;
+			val.y = transform.position.y;
+			val.x = transform.position.x;
 			// Step target is 60*deltaTime units ahead along the facing sign, e.g. 1.2 at 0.02 s; y
 			// stays put.
-			val.x += ((Component)this).transform.localScale.x * Time.deltaTime * 60f;
-			((Component)this).transform.position = Vector3.Lerp(((Component)this).transform.position, val, Time.deltaTime * cameraSpring);
+			val.x += transform.localScale.x * Time.deltaTime * 60f;
+			transform.position = Vector3.Lerp(transform.position, val, Time.deltaTime * cameraSpring);
 		}
 	}
 
 	public virtual void OnTriggerEnter2D(Collider2D hit)
 	{
 		// A hit only counts while heroLive is above zero, so lives never go below zero here.
-		if (((Component)hit).gameObject.tag == "Player" && control.heroLive > 0)
+		if (hit.gameObject.tag == "Player" && control.heroLive > 0)
 		{
-			UnityEngine.Object.Instantiate(prefab1, ((Component)this).transform.position, Quaternion.identity);
+			UnityEngine.Object.Instantiate(prefab1, transform.position, Quaternion.identity);
 			control.heroLive--;
-			UnityEngine.Object.Instantiate(prefab, ((Component)this).transform.position, Quaternion.identity);
-			UnityEngine.Object.Destroy(((Component)this).gameObject);
+			UnityEngine.Object.Instantiate(prefab, transform.position, Quaternion.identity);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 	}
 }

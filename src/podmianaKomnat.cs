@@ -41,19 +41,19 @@ public class podmianaKomnat : MonoBehaviour
 		}
 		if (a == 0)
 		{
-			UnityEngine.Object.Instantiate(prefab, ((Component)this).transform.position, Quaternion.identity);
+			UnityEngine.Object.Instantiate(prefab, transform.position, Quaternion.identity);
 			// Each branch destroys this object, so at most one variant is spawned.
-			UnityEngine.Object.Destroy(((Component)this).gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 		if (a == 1)
 		{
-			UnityEngine.Object.Instantiate(prefab1, ((Component)this).transform.position, Quaternion.identity);
-			UnityEngine.Object.Destroy(((Component)this).gameObject);
+			UnityEngine.Object.Instantiate(prefab1, transform.position, Quaternion.identity);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 		if (a == 2)
 		{
-			UnityEngine.Object.Instantiate(prefab2, ((Component)this).transform.position, Quaternion.identity);
-			UnityEngine.Object.Destroy(((Component)this).gameObject);
+			UnityEngine.Object.Instantiate(prefab2, transform.position, Quaternion.identity);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 	}
 }

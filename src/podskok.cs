@@ -27,7 +27,7 @@ public class podskok : MonoBehaviour
 		{
 			// Velocity is replaced, not added, so horizontal motion stops on each hop.
 			next = Time.time + frameRate;
-			((Component)this).rigidbody2D.velocity = new Vector3(0f, 2f, 0f);
+			rigidbody2D.velocity = new Vector3(0f, 2f, 0f);
 		}
 	}
 }

@@ -15,17 +15,17 @@ public class present : MonoBehaviour
 	/// </summary>
 	public virtual void FixedUpdate()
 	{
-		((MonoBehaviour)this).StartCoroutine(RespPresent());
+		StartCoroutine(RespPresent());
 	}
 
 	public virtual IEnumerator RespPresent()
 	{
 		// After 15 seconds the gift is replaced by prefab at the same position.
-		yield return (object)new WaitForSeconds(15f);
+		yield return new WaitForSeconds(15f);
 		// Unity destroys at the end of the frame: a coroutine that finishes in the same frame as the first swaps nothing.
 		if (podmieniony) yield break;
 		podmieniony = true;
-		UnityEngine.Object.Instantiate(prefab, ((Component)this).transform.position, Quaternion.identity);
-		UnityEngine.Object.Destroy(((Component)this).gameObject);
+		UnityEngine.Object.Instantiate(prefab, transform.position, Quaternion.identity);
+		UnityEngine.Object.Destroy(gameObject);
 	}
 }

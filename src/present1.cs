@@ -15,17 +15,17 @@ public class present1 : MonoBehaviour
 	/// </summary>
 	public virtual void FixedUpdate()
 	{
-		((MonoBehaviour)this).StartCoroutine(RespPresent());
+		StartCoroutine(RespPresent());
 	}
 
 	public virtual IEnumerator RespPresent()
 	{
 		// Half a second delay before swapping in prefab.
-		yield return (object)new WaitForSeconds(0.5f);
+		yield return new WaitForSeconds(0.5f);
 		// Unity destroys at the end of the frame: a coroutine that finishes in the same frame as the first swaps nothing.
 		if (podmieniony) yield break;
 		podmieniony = true;
-		UnityEngine.Object.Instantiate(prefab, ((Component)this).transform.position, Quaternion.identity);
-		UnityEngine.Object.Destroy(((Component)this).gameObject);
+		UnityEngine.Object.Instantiate(prefab, transform.position, Quaternion.identity);
+		UnityEngine.Object.Destroy(gameObject);
 	}
 }
