@@ -33,30 +33,21 @@ public class pociskFollow2 : MonoBehaviour
 		}
 		if (!(target == null))
 		{
-			Vector3 val;
-			int obj;
-			float num;
-			Vector3 val3;
-			float obj2;
 			// Face right when the target is strictly to the right; equal x leaves the scale
 			// unchanged.
-			if (!(target.position.x <= transform.position.x))
+			if (target.position.x > transform.position.x)
 			{
-				obj = 1;
-				val = transform.localScale;
-				num = (val.x = (float)obj);
-				Vector3 val2 = val;
-				transform.localScale = val2;
+				Vector3 scale = transform.localScale;
+				scale.x = 1f;
+				transform.localScale = scale;
 			}
 			// Face left when strictly to the left; only the x scale sign flips, so sprite width
 			// must be 1.
-			if (!(target.position.x >= transform.position.x))
+			if (target.position.x < transform.position.x)
 			{
-				obj2 = -1f;
-				val3 = transform.localScale;
-				num = (val3.x = obj2);
-				Vector3 val4 = val3;
-				transform.localScale = val4;
+				Vector3 scale = transform.localScale;
+				scale.x = -1f;
+				transform.localScale = scale;
 			}
 		}
 	}
@@ -70,26 +61,17 @@ public class pociskFollow2 : MonoBehaviour
 		}
 		if (target != null)
 		{
-			Vector3 val;
-			int obj;
-			float num;
-			Vector3 val3;
-			float obj2;
-			if (!(target.position.x <= transform.position.x))
+			if (target.position.x > transform.position.x)
 			{
-				obj = 1;
-				val = transform.localScale;
-				num = (val.x = (float)obj);
-				Vector3 val2 = val;
-				transform.localScale = val2;
+				Vector3 scale = transform.localScale;
+				scale.x = 1f;
+				transform.localScale = scale;
 			}
-			if (!(target.position.x >= transform.position.x))
+			if (target.position.x < transform.position.x)
 			{
-				obj2 = -1f;
-				val3 = transform.localScale;
-				num = (val3.x = obj2);
-				Vector3 val4 = val3;
-				transform.localScale = val4;
+				Vector3 scale = transform.localScale;
+				scale.x = -1f;
+				transform.localScale = scale;
 			}
 		}
 		if (!(target == null))

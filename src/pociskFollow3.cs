@@ -33,26 +33,17 @@ public class pociskFollow3 : MonoBehaviour
 		}
 		if (!(target == null))
 		{
-			Vector3 val;
-			int obj;
-			float num;
-			Vector3 val3;
-			float obj2;
-			if (!(target.position.x <= transform.position.x))
+			if (target.position.x > transform.position.x)
 			{
-				obj = 1;
-				val = transform.localScale;
-				num = (val.x = (float)obj);
-				Vector3 val2 = val;
-				transform.localScale = val2;
+				Vector3 scale = transform.localScale;
+				scale.x = 1f;
+				transform.localScale = scale;
 			}
-			if (!(target.position.x >= transform.position.x))
+			if (target.position.x < transform.position.x)
 			{
-				obj2 = -1f;
-				val3 = transform.localScale;
-				num = (val3.x = obj2);
-				Vector3 val4 = val3;
-				transform.localScale = val4;
+				Vector3 scale = transform.localScale;
+				scale.x = -1f;
+				transform.localScale = scale;
 			}
 		}
 	}
